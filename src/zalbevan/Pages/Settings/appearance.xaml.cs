@@ -1,0 +1,57 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Markup;
+using evvilor;
+
+namespace zalbevan.Pages.Settings
+{
+    /// <summary>
+    /// Interaction logic for Appearance.xaml
+    /// </summary>
+    public partial class Appearance : UserControl
+    {
+
+        public Appearance()
+        {
+            InitializeComponent();
+            // Binding targets in the XAML resolve against this view model.
+            DataContext = new AppearanceViewModel();
+        }
+
+        private void Themes_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+
+        }
+
+        private void Limit_Color_Unloaded(object sender, RoutedEventArgs e)
+        {
+
+        }
+
+        private void Limit_Color_Initialized(object sender, EventArgs e)
+        {
+
+        }
+
+        private void dbsize_Loaded(object sender, RoutedEventArgs e)
+        {
+            // A stored limit of zero means no value was set for this profile, so it is replaced
+            // with 1000 before display.
+            if (AppSettings.appSettings[Navigation.saveid][Navigation.tempname].Generalsettingr.Dbsizel == 0)
+            {
+                AppSettings.appSettings[Navigation.saveid][Navigation.tempname].Generalsettingr.Dbsizel = 1000;
+            }
+
+            dbsize.Text = AppSettings.appSettings[Navigation.saveid][Navigation.tempname].Generalsettingr.Dbsizel.ToString();
+
+        }
+
+        private void dbsize_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            // The limit is parsed from the selected item's text as an unsigned integer; no
+            // selection or non-numeric text throws here.
+            AppSettings.appSettings[Navigation.saveid][Navigation.tempname].Generalsettingr.Dbsizel = Convert.ToUInt32(dbsize.SelectedValue.ToString());
+        }
+    }
+}
