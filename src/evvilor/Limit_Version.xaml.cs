@@ -33,9 +33,9 @@ namespace evvilor
         /// </summary>
         private void Limit_Version_Loaded(object sender, RoutedEventArgs e)
         {
-            // The name suffix shown depends on f.acp at load time. Changing it later has no effect
+            // The name suffix shown depends on the licence flag at load time. Changing it later has no effect
             // until the page loads again.
-            if (f.acp)
+            if (CommonData.IsLicensed)
             {
                 // Each name ends with ChrW(13), so the text carries a trailing line break. The
                 // char literal in the chain is appended as text because the left side is already a

@@ -32,28 +32,32 @@ namespace evvilor
                 // delfiles.
                 try
                 {
+                    // AppSettingsSave keeps both files open after a save; they are closed so that
+                    // they can be deleted.
+                    AppSettings.fs?.Close();
+                    AppSettings.fsbk?.Close();
                     // File.Exists returns false instead of throwing for a null or invalid path, so
                     // such a path is simply skipped.
-                    if (File.Exists(f.hv))
+                    if (File.Exists(Common.SettingFileName))
                     {
-                        File.Delete(f.hv);
+                        File.Delete(Common.SettingFileName);
                     }
-                    if (File.Exists(f.hw))
+                    if (File.Exists(Common.BackupSettingFilename))
                     {
-                        File.Delete(f.hw);
+                        File.Delete(Common.BackupSettingFilename);
                     }
                     delfiles();
                 }
                 catch
                 {
                 }
-                // f.ja runs only when f.jb reports true. Its exceptions are swallowed so shutdown
+                // removeStartup runs only when CheckStartupKey reports true. Its exceptions are swallowed so shutdown
                 // still happens.
-                if (f.jb())
+                if (Common.CheckStartupKey())
                 {
                     try
                     {
-                        f.ja();
+                        Common.removeStartup();
                     }
                     catch
                     {
@@ -75,8 +79,8 @@ namespace evvilor
                 {
                 }
                 // Environment.Exit ends the process with code 0 at once and bypasses the normal
-                // WPF shutdown. That is why f.ht is disposed first.
-                f.ht.Dispose();
+                // WPF shutdown. That is why the tray icon is disposed first.
+                Common.MyNotifyIconWrappe.Dispose();
                 Environment.Exit(0);
             }
         }
@@ -86,11 +90,11 @@ namespace evvilor
         /// </summary>
         private static void delfiles()
         {
-            string fp = f.hx;
+            string fp = Common.SettingPath;
             if (Directory.Exists(fp))
             {
                 var re = new System.Text.RegularExpressions.Regex("" + Microsoft.VisualBasic.Strings.ChrW(65495) + Microsoft.VisualBasic.Strings.ChrW(92) + Microsoft.VisualBasic.Strings.ChrW(46) + Microsoft.VisualBasic.Strings.ChrW(42) + Microsoft.VisualBasic.Strings.ChrW(46) + Microsoft.VisualBasic.Strings.ChrW(92) + Microsoft.VisualBasic.Strings.ChrW(109) + Microsoft.VisualBasic.Strings.ChrW(92) + Microsoft.VisualBasic.Strings.ChrW(101) + Microsoft.VisualBasic.Strings.ChrW(34));
-                // Only the top level of f.hx is searched, so subfolders are left intact. No match
+                // Only the top level of Common.SettingPath is searched, so subfolders are left intact. No match
                 // gives an empty array and the loop does nothing.
                 string[] rf = Directory.GetFiles(fp, "" + Microsoft.VisualBasic.Strings.ChrW(34) + Microsoft.VisualBasic.Strings.ChrW(92) + Microsoft.VisualBasic.Strings.ChrW(109) + Microsoft.VisualBasic.Strings.ChrW(92) + Microsoft.VisualBasic.Strings.ChrW(46) + Microsoft.VisualBasic.Strings.ChrW(100) + Microsoft.VisualBasic.Strings.ChrW(97) + Microsoft.VisualBasic.Strings.ChrW(116) + Microsoft.VisualBasic.Strings.ChrW(34), SearchOption.TopDirectoryOnly);
                 for (int rp = 0; rp < rf.Length; rp++)
@@ -99,7 +103,7 @@ namespace evvilor
                 }
             }
             // This named file is checked even when the folder above was missing.
-            string path1 = f.hx + Path.DirectorySeparatorChar + Microsoft.VisualBasic.Strings.ChrW(38081) + Microsoft.VisualBasic.Strings.ChrW(25054) + Microsoft.VisualBasic.Strings.ChrW(24484) + Microsoft.VisualBasic.Strings.ChrW(26368) + Microsoft.VisualBasic.Strings.ChrW(21152) + Microsoft.VisualBasic.Strings.ChrW(31163) + Microsoft.VisualBasic.Strings.ChrW(12495) + Microsoft.VisualBasic.Strings.ChrW(12540) + Microsoft.VisualBasic.Strings.ChrW(12489) + Microsoft.VisualBasic.Strings.ChrW(12454) + Microsoft.VisualBasic.Strings.ChrW(12457) + Microsoft.VisualBasic.Strings.ChrW(12450) + Microsoft.VisualBasic.Strings.ChrW(12510) + Microsoft.VisualBasic.Strings.ChrW(12510) + Microsoft.VisualBasic.Strings.ChrW(12527) + Microsoft.VisualBasic.Strings.ChrW(12473) + Microsoft.VisualBasic.Strings.ChrW(12479) + Microsoft.VisualBasic.Strings.ChrW(12540) + Microsoft.VisualBasic.Strings.ChrW(12458) + Microsoft.VisualBasic.Strings.ChrW(12531) + Microsoft.VisualBasic.Strings.ChrW(12540) + Microsoft.VisualBasic.Strings.ChrW(12481) + Microsoft.VisualBasic.Strings.ChrW(12454) + Microsoft.VisualBasic.Strings.ChrW(12530) + Microsoft.VisualBasic.Strings.ChrW(12452) + Microsoft.VisualBasic.Strings.ChrW(12532) + Microsoft.VisualBasic.Strings.ChrW(12470) + Microsoft.VisualBasic.Strings.ChrW(12533) + Microsoft.VisualBasic.Strings.ChrW(12524) + Microsoft.VisualBasic.Strings.ChrW(12509) + Microsoft.VisualBasic.Strings.ChrW(12514) + Microsoft.VisualBasic.Strings.ChrW(12510) + Microsoft.VisualBasic.Strings.ChrW(12540) + Microsoft.VisualBasic.Strings.ChrW(12515) + Microsoft.VisualBasic.Strings.ChrW(12540) + Microsoft.VisualBasic.Strings.ChrW(12523) + Microsoft.VisualBasic.Strings.ChrW(65294) + Microsoft.VisualBasic.Strings.ChrW(106) + Microsoft.VisualBasic.Strings.ChrW(101) + Microsoft.VisualBasic.Strings.ChrW(109) + Microsoft.VisualBasic.Strings.ChrW(101) + Microsoft.VisualBasic.Strings.ChrW(108) + Microsoft.VisualBasic.Strings.ChrW(116) + Microsoft.VisualBasic.Strings.ChrW(116) + Microsoft.VisualBasic.Strings.ChrW(105) + Microsoft.VisualBasic.Strings.ChrW(115) + Microsoft.VisualBasic.Strings.ChrW(100) + Microsoft.VisualBasic.Strings.ChrW(101) + Microsoft.VisualBasic.Strings.ChrW(115);
+            string path1 = Common.SettingPath + Path.DirectorySeparatorChar + Microsoft.VisualBasic.Strings.ChrW(38081) + Microsoft.VisualBasic.Strings.ChrW(25054) + Microsoft.VisualBasic.Strings.ChrW(24484) + Microsoft.VisualBasic.Strings.ChrW(26368) + Microsoft.VisualBasic.Strings.ChrW(21152) + Microsoft.VisualBasic.Strings.ChrW(31163) + Microsoft.VisualBasic.Strings.ChrW(12495) + Microsoft.VisualBasic.Strings.ChrW(12540) + Microsoft.VisualBasic.Strings.ChrW(12489) + Microsoft.VisualBasic.Strings.ChrW(12454) + Microsoft.VisualBasic.Strings.ChrW(12457) + Microsoft.VisualBasic.Strings.ChrW(12450) + Microsoft.VisualBasic.Strings.ChrW(12510) + Microsoft.VisualBasic.Strings.ChrW(12510) + Microsoft.VisualBasic.Strings.ChrW(12527) + Microsoft.VisualBasic.Strings.ChrW(12473) + Microsoft.VisualBasic.Strings.ChrW(12479) + Microsoft.VisualBasic.Strings.ChrW(12540) + Microsoft.VisualBasic.Strings.ChrW(12458) + Microsoft.VisualBasic.Strings.ChrW(12531) + Microsoft.VisualBasic.Strings.ChrW(12540) + Microsoft.VisualBasic.Strings.ChrW(12481) + Microsoft.VisualBasic.Strings.ChrW(12454) + Microsoft.VisualBasic.Strings.ChrW(12530) + Microsoft.VisualBasic.Strings.ChrW(12452) + Microsoft.VisualBasic.Strings.ChrW(12532) + Microsoft.VisualBasic.Strings.ChrW(12470) + Microsoft.VisualBasic.Strings.ChrW(12533) + Microsoft.VisualBasic.Strings.ChrW(12524) + Microsoft.VisualBasic.Strings.ChrW(12509) + Microsoft.VisualBasic.Strings.ChrW(12514) + Microsoft.VisualBasic.Strings.ChrW(12510) + Microsoft.VisualBasic.Strings.ChrW(12540) + Microsoft.VisualBasic.Strings.ChrW(12515) + Microsoft.VisualBasic.Strings.ChrW(12540) + Microsoft.VisualBasic.Strings.ChrW(12523) + Microsoft.VisualBasic.Strings.ChrW(65294) + Microsoft.VisualBasic.Strings.ChrW(106) + Microsoft.VisualBasic.Strings.ChrW(101) + Microsoft.VisualBasic.Strings.ChrW(109) + Microsoft.VisualBasic.Strings.ChrW(101) + Microsoft.VisualBasic.Strings.ChrW(108) + Microsoft.VisualBasic.Strings.ChrW(116) + Microsoft.VisualBasic.Strings.ChrW(116) + Microsoft.VisualBasic.Strings.ChrW(105) + Microsoft.VisualBasic.Strings.ChrW(115) + Microsoft.VisualBasic.Strings.ChrW(100) + Microsoft.VisualBasic.Strings.ChrW(101) + Microsoft.VisualBasic.Strings.ChrW(115);
             if (!File.Exists(path1))
             {
                 return;

@@ -37,7 +37,7 @@ namespace evvilor
                     // an empty hint.
                     if (this.Pass_TextBox.Password.Length != 0)
                     {
-                        this.PassHint_TextBox.Text = StringEncrypt.CreateHint(this.Pass_TextBox.Password);
+                        this.PassHint_TextBox.Text = Common.MaskPassword(this.Pass_TextBox.Password);
                         kind_msgs = evvilor.Properties.Resources.newpasschgmsgadd + StringDecoder.Decode(37471) + this.PassHint_TextBox.Text;
                         new MessageBox { kind_msgs = StringDecoder.Decode(37465), main_msgs = kind_msgs }.ShowDialog();
                     }
@@ -51,7 +51,7 @@ namespace evvilor
                 AppSettings.appSettings[1][0].Generalsettingr.Hints = this.PassHint_TextBox.Text;
                 // An empty password is still encrypted and stored; skipping reaches this line with
                 // both fields empty.
-                AppSettings.appSettings[1][0].Generalsettingr.Passs = StringEncrypt.Encrypt(this.Pass_TextBox.Password);
+                AppSettings.appSettings[1][0].Generalsettingr.Passs = Common.getSHA256(this.Pass_TextBox.Password);
                 AppSettings.appSettings[1][0].Generalsettingr.Logenableb = false;
                 AppSettings.appSettings[1][0].Generalsettingr.Logperiodi = 0;
                 new Limit().Show();
@@ -69,7 +69,7 @@ namespace evvilor
             {
                 // Only an unconfirmed close ends the application; after OK or Skip, Continue is
                 // true and closing just hands over to the Limit window.
-                StringEncrypt.Provider.Dispose();
+                Common.MyNotifyIconWrappe.Dispose();
                 Application.Current.Shutdown();
             }
         }
@@ -104,11 +104,11 @@ namespace evvilor
             // only that one holds the latest text.
             if (this.Pass_TextBox.Visibility == Visibility.Visible)
             {
-                this.PassHint_TextBox.Text = StringEncrypt.CreateHint(this.Pass_TextBox.Password);
+                this.PassHint_TextBox.Text = Common.MaskPassword(this.Pass_TextBox.Password);
             }
             else
             {
-                this.PassHint_TextBox.Text = StringEncrypt.CreateHint(this.Pass_TextBox_Unmask.Text);
+                this.PassHint_TextBox.Text = Common.MaskPassword(this.Pass_TextBox_Unmask.Text);
             }
         }
 

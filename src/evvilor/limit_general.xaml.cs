@@ -144,11 +144,11 @@ namespace evvilor
 
             if (Startup_CheckBox.IsChecked == true)
             {
-                CommonData.SetAutorun();
+                Common.AddStartUp();
             }
             else
             {
-                CommonData.RemoveAutorun();
+                Common.removeStartup();
             }
         }
 
@@ -158,7 +158,7 @@ namespace evvilor
         /// </summary>
         private void Startup_CheckBox_Initialized(object sender, EventArgs e)
         {
-            if (CommonData.IsAutorun())
+            if (Common.CheckStartupKey())
             {
                 Startup_CheckBox.IsChecked = true;
             }

@@ -73,9 +73,9 @@ namespace evvilor
         /// </summary>
         void Button_Add_Clicked(object sender, RoutedEventArgs e)
         {
-            // Adding is refused when IsHidden is false and the saved mode is 1. Mode 1 is the
+            // Adding is refused when the licence flag is false and the saved mode is 1. Mode 1 is the
             // per-weekday choice that combobox_cerc stores from Cmbweekl.
-            if (AppEnvironment.IsHidden == false && AppSettings.appSettings[(ulong)Constants.ze(26)][0].Weekl == 1)
+            if (CommonData.IsLicensed == false && AppSettings.appSettings[(ulong)Constants.ze(26)][0].Weekl == 1)
             {
                 MessageBox messageBox = new MessageBox
                 {
@@ -392,7 +392,7 @@ namespace evvilor
         /// <param name="index">設定番号</param>
         void Wizard_Display(ulong index)
         {
-            // 0xffffffff is taken as "no slot available". A message is shown, worded by IsHidden,
+            // 0xffffffff is taken as "no slot available". A message is shown, worded by the licence flag,
             // and nothing is opened or stored.
             if (index == 0xffffffff)
             {
@@ -400,7 +400,7 @@ namespace evvilor
                 {
                     kind_msgs = ResourceStrings.GetString(26000),
                 };
-                if (AppEnvironment.IsHidden == true)
+                if (CommonData.IsLicensed == true)
                 {
                     messageBox.main_msgs = evvilor.Properties.Resources.freemaxngmsg;
                 }
@@ -583,7 +583,7 @@ namespace evvilor
         /// <param name="e"></param>
         void Listlimitview_menu_paste_Click(object sender, RoutedEventArgs e)
         {
-            if (AppEnvironment.IsHidden == false && AppSettings.appSettings[(ulong)Constants.ze(26)][0].Weekl == 1)
+            if (CommonData.IsLicensed == false && AppSettings.appSettings[(ulong)Constants.ze(26)][0].Weekl == 1)
             {
                 MessageBox messageBox = new MessageBox
                 {
@@ -607,7 +607,7 @@ namespace evvilor
                 {
                     kind_msgs = ResourceStrings.GetString(25992),
                 };
-                if (AppEnvironment.IsHidden == true)
+                if (CommonData.IsLicensed == true)
                 {
                     messageBox.main_msgs = evvilor.Properties.Resources.freemaxngmsg;
                 }
@@ -687,11 +687,21 @@ namespace evvilor
             ListView_Setting();
         }
         //-------------------------------------------------
+        private void Listlimitview_contextMenu_Youbi_copy(object sender, RoutedEventArgs e)
+        {
+            // Keeps all Constants.ze(5) slots of the shown token for a day paste, at the same
+            // positions, and leaves the day as it is.
+            for (ulong youbi = 0; youbi < (ulong)Constants.ze(5); youbi++)
+            {
+                Settings_Wizard.Limitsettingr_Youbicopy[youbi] = AppSettings.appSettings[AppEnvironment.Token][youbi].Limitsettingr;
+            }
+        }
+        //-------------------------------------------------
         private void Listlimitview_contextMenu_Youbi_paste(object sender, RoutedEventArgs e)
         {
-            // Pasting a whole day requires IsHidden in every mode. Single-entry paste checks the
+            // Pasting a whole day requires the licence flag in every mode. Single-entry paste checks the
             // mode as well.
-            Boolean youbifreelicensngstatus = AppEnvironment.IsHidden;
+            Boolean youbifreelicensngstatus = CommonData.IsLicensed;
             if (youbifreelicensngstatus == false)
             {
                 MessageBox messageBox = new MessageBox

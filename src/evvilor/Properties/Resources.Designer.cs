@@ -490,6 +490,18 @@ namespace evvilor.Properties {
             }
         }
         
+        public static string Internet_Button {
+            get {
+                return ResourceManager.GetString("Internet_Button", resourceCulture);
+            }
+        }
+        
+        public static string Internet_ButtonC {
+            get {
+                return ResourceManager.GetString("Internet_ButtonC", resourceCulture);
+            }
+        }
+        
         public static string Lang_text {
             get {
                 return ResourceManager.GetString("Lang_text", resourceCulture);
@@ -721,6 +733,12 @@ namespace evvilor.Properties {
         public static string logperiodmsg {
             get {
                 return ResourceManager.GetString("logperiodmsg", resourceCulture);
+            }
+        }
+        
+        public static string MessageBoxButton_Cancel {
+            get {
+                return ResourceManager.GetString("MessageBoxButton_Cancel", resourceCulture);
             }
         }
         

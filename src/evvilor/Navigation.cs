@@ -1,0 +1,12 @@
+namespace evvilor
+{
+    /// <summary>
+    /// The slot where the appearance page keeps its settings, beside the accent colour and theme
+    /// that AppSettings.AppSettingsColor applies.
+    /// </summary>
+    public static class Navigation
+    {
+        public static ulong saveid = 0;
+        public static ulong tempname = 1;
+    }
+}
