@@ -164,6 +164,19 @@ namespace evvilor
 
         }
 
+        /// <summary>
+        /// Shows a step after the Kind page: its caption, its progress and the text of Next, with
+        /// both Next and Back enabled.
+        /// </summary>
+        internal void Set_Step(string caption, double progress, string next)
+        {
+            Caption_Label.Content = caption;
+            ProgressBar.Value = progress;
+            Next_Bottom.Content = next;
+            Next_Bottom.IsEnabled = true;
+            Back_bottom.IsEnabled = true;
+        }
+
         private void Window_Closed(object sender, EventArgs e)
         {
         }

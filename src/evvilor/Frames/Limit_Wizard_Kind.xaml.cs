@@ -64,13 +64,13 @@ namespace evvilor
         private void TimeZone_Button_Click(object sender, RoutedEventArgs e)
         {
             var Limit_Wizard = new List<Limit_Wizard>(Application.Current.Windows.OfType<Limit_Wizard>()).FirstOrDefault();
-            Limit_Wizard.Frame1.Source = NavigationHelper.ToUri("/Limit_Wizard_Weekly.xaml");
+            Limit_Wizard.Frame1.Source = NavigationHelper.ToUri("/Frames/Limit_Wizard_TimeZone.xaml");
             Settings_Wizard.Limitsettingr.Kindl = 0x1;
         }
         private void Timer_Button_Click(object sender, RoutedEventArgs e)
         {
             var Limit_Wizard = new List<Limit_Wizard>(Application.Current.Windows.OfType<Limit_Wizard>()).FirstOrDefault();
-            Limit_Wizard.Frame1.Source = NavigationHelper.ToUri("/Limit_Wizard_Timer.xaml");
+            Limit_Wizard.Frame1.Source = NavigationHelper.ToUri("/Frames/Limit_Wizard_Timer.xaml");
             // This ORs rather than assigns, so 0 becomes 2 and 1 becomes 3. The load check reads
             // both as timer. The time zone click assigns 1 outright, which clears this bit.
             Settings_Wizard.Limitsettingr.Kindl |= 2;

@@ -106,7 +106,7 @@ namespace evvilor
         private void Limit_Wizard_Stage()
         {
             var Limit_Wizard = new List<Limit_Wizard>(Application.Current.Windows.OfType<Limit_Wizard>()).FirstOrDefault();
-            Limit_Wizard.Frame1.Source = NavigationHelper.ToUri("/Limit_Wizard_Kind.xaml");
+            Limit_Wizard.Frame1.Source = NavigationHelper.ToUri("/Frames/Limit_Wizard_Kind.xaml");
         }
 
         private void Internet_Button_Click(object sender, RoutedEventArgs e)
