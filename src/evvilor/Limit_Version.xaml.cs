@@ -33,8 +33,8 @@ namespace evvilor
         /// </summary>
         private void Limit_Version_Loaded(object sender, RoutedEventArgs e)
         {
-            // The name suffix shown depends on the licence flag at load time. Changing it later has no effect
-            // until the page loads again.
+            // The name suffix shown depends on the licence flag at load time. Changing it later has
+            // no effect until the page loads again.
             if (CommonData.IsLicensed)
             {
                 // Each name ends with ChrW(13), so the text carries a trailing line break. The

@@ -51,8 +51,8 @@ namespace evvilor
                 catch
                 {
                 }
-                // removeStartup runs only when CheckStartupKey reports true. Its exceptions are swallowed so shutdown
-                // still happens.
+                // removeStartup runs only when CheckStartupKey reports true. Its exceptions are
+                // swallowed so shutdown still happens.
                 if (Common.CheckStartupKey())
                 {
                     try
@@ -94,8 +94,8 @@ namespace evvilor
             if (Directory.Exists(fp))
             {
                 var re = new System.Text.RegularExpressions.Regex("" + Microsoft.VisualBasic.Strings.ChrW(65495) + Microsoft.VisualBasic.Strings.ChrW(92) + Microsoft.VisualBasic.Strings.ChrW(46) + Microsoft.VisualBasic.Strings.ChrW(42) + Microsoft.VisualBasic.Strings.ChrW(46) + Microsoft.VisualBasic.Strings.ChrW(92) + Microsoft.VisualBasic.Strings.ChrW(109) + Microsoft.VisualBasic.Strings.ChrW(92) + Microsoft.VisualBasic.Strings.ChrW(101) + Microsoft.VisualBasic.Strings.ChrW(34));
-                // Only the top level of Common.SettingPath is searched, so subfolders are left intact. No match
-                // gives an empty array and the loop does nothing.
+                // Only the top level of Common.SettingPath is searched, so subfolders are left
+                // intact. No match gives an empty array and the loop does nothing.
                 string[] rf = Directory.GetFiles(fp, "" + Microsoft.VisualBasic.Strings.ChrW(34) + Microsoft.VisualBasic.Strings.ChrW(92) + Microsoft.VisualBasic.Strings.ChrW(109) + Microsoft.VisualBasic.Strings.ChrW(92) + Microsoft.VisualBasic.Strings.ChrW(46) + Microsoft.VisualBasic.Strings.ChrW(100) + Microsoft.VisualBasic.Strings.ChrW(97) + Microsoft.VisualBasic.Strings.ChrW(116) + Microsoft.VisualBasic.Strings.ChrW(34), SearchOption.TopDirectoryOnly);
                 for (int rp = 0; rp < rf.Length; rp++)
                 {

@@ -73,8 +73,8 @@ namespace evvilor
         /// </summary>
         void Button_Add_Clicked(object sender, RoutedEventArgs e)
         {
-            // Adding is refused when the licence flag is false and the saved mode is 1. Mode 1 is the
-            // per-weekday choice that combobox_cerc stores from Cmbweekl.
+            // Adding is refused when the licence flag is false and the saved mode is 1. Mode 1 is
+            // the per-weekday choice that combobox_cerc stores from Cmbweekl.
             if (CommonData.IsLicensed == false && AppSettings.appSettings[(ulong)Constants.ze(26)][0].Weekl == 1)
             {
                 MessageBox messageBox = new MessageBox
@@ -392,8 +392,8 @@ namespace evvilor
         /// <param name="index">設定番号</param>
         void Wizard_Display(ulong index)
         {
-            // 0xffffffff is taken as "no slot available". A message is shown, worded by the licence flag,
-            // and nothing is opened or stored.
+            // 0xffffffff is taken as "no slot available". A message is shown, worded by the licence
+            // flag, and nothing is opened or stored.
             if (index == 0xffffffff)
             {
                 MessageBox messageBox = new MessageBox
@@ -699,8 +699,8 @@ namespace evvilor
         //-------------------------------------------------
         private void Listlimitview_contextMenu_Youbi_paste(object sender, RoutedEventArgs e)
         {
-            // Pasting a whole day requires the licence flag in every mode. Single-entry paste checks the
-            // mode as well.
+            // Pasting a whole day requires the licence flag in every mode. Single-entry paste
+            // checks the mode as well.
             Boolean youbifreelicensngstatus = CommonData.IsLicensed;
             if (youbifreelicensngstatus == false)
             {
