@@ -29,7 +29,7 @@ namespace evvilor
         /// </summary>
         private void Next_Bottom_Click(object sender, RoutedEventArgs e)
         {
-            string page = Frame1.Source.ToString();
+            string page = "/" + Frame1.Source.OriginalString.TrimStart('/');
       
 
                 if (page == "/Frames/Limit_Wizard_Start.xaml")
@@ -127,7 +127,7 @@ namespace evvilor
         private void Back_bottom_Click(object sender, RoutedEventArgs e)
         {
 
-            string page = Frame1.Source.ToString();
+            string page = "/" + Frame1.Source.OriginalString.TrimStart('/');
 
             if (page == "/Frames/Limit_Wizard_Kind.xaml")
             {
