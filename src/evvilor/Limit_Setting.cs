@@ -495,7 +495,8 @@ namespace evvilor
         private void Mon_Label_MouseDown(object sender, MouseButtonEventArgs e)
         {
             // In all-days mode this label shows the "all" caption, so clicking it re-selects the
-            // all-days profile. In each-day mode it selects Monday.
+            // all-days profile. In each-day mode it selects Monday. The other, blanked labels
+            // select their day in each-day mode only.
             if (Cmbweekl.SelectedIndex == 0)
             {
                 SetAllColor();
@@ -509,32 +510,50 @@ namespace evvilor
 
         private void Tue_Label_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            SetTueColor();
+            if (Cmbweekl.SelectedIndex == 1)
+            {
+                SetTueColor();
+            }
         }
 
         private void Wed_Label_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            SetWedColor();
+            if (Cmbweekl.SelectedIndex == 1)
+            {
+                SetWedColor();
+            }
         }
 
         private void Thu_Label_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            SetThuColor();
+            if (Cmbweekl.SelectedIndex == 1)
+            {
+                SetThuColor();
+            }
         }
 
         private void Fri_Label_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            SetFriColor();
+            if (Cmbweekl.SelectedIndex == 1)
+            {
+                SetFriColor();
+            }
         }
 
         private void Sat_Label_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            SetSatColor();
+            if (Cmbweekl.SelectedIndex == 1)
+            {
+                SetSatColor();
+            }
         }
 
         private void Sun_Label_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            SetSunColor();
+            if (Cmbweekl.SelectedIndex == 1)
+            {
+                SetSunColor();
+            }
         }
 
         private void Cmbweekl_SelectedIndexChanged(object sender, SelectionChangedEventArgs e)

@@ -12,6 +12,7 @@ namespace evvilor {
         public void ToastDsp(string mesg) {
             this.notifyIcon.BalloonTipIcon = System.Windows.Forms.ToolTipIcon.Info;
             this.notifyIcon.Text = evvilor.Properties.Resources.Title;
+            this.notifyIcon.BalloonTipClicked -= new System.EventHandler(this.NotifyIcon_BalloonTipClicked);
             this.notifyIcon.BalloonTipClicked += new System.EventHandler(this.NotifyIcon_BalloonTipClicked);
             this.notifyIcon.BalloonTipTitle = evvilor.Properties.Resources.BalloonTipTitle;
             this.notifyIcon.BalloonTipText = mesg;

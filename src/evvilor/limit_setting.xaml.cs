@@ -201,6 +201,11 @@ namespace evvilor
         /// <param name="token">選択された曜日の設定番号</param>
         void Youbi_Display(Label selectlabel, ulong token)
         {
+            // In all-days mode the other labels are blanked, and a click on one keeps all days.
+            if (Cmbweekl.SelectedIndex != 1)
+            {
+                return;
+            }
             Label[] labels = { Sun_Label, Mon_Label, Tue_Label, Wed_Label, Thu_Label, Fri_Label, Sat_Label };
 
             Sun_Label.Content = evvilor.Properties.Resources.Sun_Label;
@@ -844,6 +849,12 @@ namespace evvilor
             {
                 if (item == Listlimitview.Items[index])
                 {
+                    // A rebuild binds the stored value and raises Checked for an entry that is
+                    // already on. Only a change to on resets the entry.
+                    if (AppSettings.appSettings[AppEnvironment.Token][index].Limitsettingr.Validb == true)
+                    {
+                        return;
+                    }
                     AppSettings.appSettings[AppEnvironment.Token][index].Limitsettingr.Timercntl = 0;
                     AppSettings.appSettings[AppEnvironment.Token][index].Limitsettingr.Validb = true;
                     AppSettings.appSettings[AppEnvironment.Token][index].Limitsettingr.Statusl = 0;

@@ -49,8 +49,12 @@ namespace zalbevan.Pages.Settings
 
         private void dbsize_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            // The limit is parsed from the selected item's text as an unsigned integer; no
-            // selection or non-numeric text throws here.
+            // The limit is parsed from the selected item's text as an unsigned integer. A cleared
+            // selection, such as a stored limit that no item shows, keeps the stored limit.
+            if (dbsize.SelectedValue == null)
+            {
+                return;
+            }
             AppSettings.appSettings[Navigation.saveid][Navigation.tempname].Generalsettingr.Dbsizel = Convert.ToUInt32(dbsize.SelectedValue.ToString());
         }
     }
