@@ -9,7 +9,7 @@ using evvilor;
 
     class Common
     {
-        public static NotifyIconWrapper MyNotifyIconWrappe = new NotifyIconWrapper();
+        public static NotifyIconWrapper MyNotifyIconWrapper = new NotifyIconWrapper();
 
         public static string SettingPath = Application.LocalUserAppDataPath;
         public static string SettingFileName = Application.LocalUserAppDataPath + "\\" + "AppSetting.xml";

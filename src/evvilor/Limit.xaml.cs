@@ -25,10 +25,10 @@ namespace evvilor
                 AppEnvironment.IsRunning = false;
                 e.Cancel = true;
                 Hide();
-                Common.MyNotifyIconWrappe.ToastDsp(Properties.Resources.bgexemsg);
+                Common.MyNotifyIconWrapper.ToastDsp(Properties.Resources.bgexemsg);
                 return;
             }
-            Common.MyNotifyIconWrappe.Dispose();
+            Common.MyNotifyIconWrapper.Dispose();
         }
     }
 }

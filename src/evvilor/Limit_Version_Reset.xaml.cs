@@ -80,7 +80,7 @@ namespace evvilor
                 }
                 // Environment.Exit ends the process with code 0 at once and bypasses the normal
                 // WPF shutdown. That is why the tray icon is disposed first.
-                Common.MyNotifyIconWrappe.Dispose();
+                Common.MyNotifyIconWrapper.Dispose();
                 Environment.Exit(0);
             }
         }

@@ -69,7 +69,7 @@ namespace evvilor
             {
                 // Only an unconfirmed close ends the application; after OK or Skip, Continue is
                 // true and closing just hands over to the Limit window.
-                Common.MyNotifyIconWrappe.Dispose();
+                Common.MyNotifyIconWrapper.Dispose();
                 Application.Current.Shutdown();
             }
         }
