@@ -135,8 +135,8 @@ namespace evvilor
         }
 
         /// <summary>
-        /// Startupb is saved before autorun is changed, and it is saved whether or not SetAutorun
-        /// or RemoveAutorun succeeds.
+        /// Startupb is saved before autorun is changed, and it is saved whether or not AddStartUp
+        /// or removeStartup succeeds.
         /// </summary>
         private void Startup_CheckBox_Click(object sender, RoutedEventArgs e)
         {
@@ -153,8 +153,8 @@ namespace evvilor
         }
 
         /// <summary>
-        /// The checkbox reflects the actual autorun state reported by CommonData.IsAutorun, not the
-        /// saved Startupb, so the two can differ until the next click.
+        /// The checkbox reflects the actual autorun state reported by Common.CheckStartupKey, not
+        /// the saved Startupb, so the two can differ until the next click.
         /// </summary>
         private void Startup_CheckBox_Initialized(object sender, EventArgs e)
         {
@@ -295,7 +295,7 @@ namespace evvilor
         /// item click handler calls this last, so the saved Safetyb always follows the items after
         /// a single-item change.
         /// </summary>
-        private void RockBottom_Security()
+        private void Security_CheckBox_Follow_Items()
         {
             if (Security_TaskM_CheckBox.IsChecked == false
                 && Security_RegiE_CheckBox.IsChecked == false
@@ -351,7 +351,7 @@ namespace evvilor
             }
 
             AppSettings.appSettings[CommonData.FocussedProfile][0].Generalsettingr.SafetyTaskMb = (bool)Security_TaskM_CheckBox.IsChecked;
-            RockBottom_Security();
+            Security_CheckBox_Follow_Items();
         }
 
         private void Security_RegiE_CheckBox_Click(object sender, RoutedEventArgs e)
@@ -392,7 +392,7 @@ namespace evvilor
 
             AppSettings.appSettings[CommonData.FocussedProfile][0].Generalsettingr.SafetyRegiEb = (bool)Security_RegiE_CheckBox.IsChecked;
 
-            RockBottom_Security();
+            Security_CheckBox_Follow_Items();
         }
 
         private void Security_WiSet_CheckBox_Click(object sender, RoutedEventArgs e)
@@ -429,7 +429,7 @@ namespace evvilor
             }
 
             AppSettings.appSettings[CommonData.FocussedProfile][0].Generalsettingr.SafetyWiSetb = (bool)Security_WiSet_CheckBox.IsChecked;
-            RockBottom_Security();
+            Security_CheckBox_Follow_Items();
         }
 
         private void Security_WiSet_CheckBox_Initialized(object sender, EventArgs e)
@@ -489,7 +489,7 @@ namespace evvilor
             }
 
             AppSettings.appSettings[CommonData.FocussedProfile][0].Generalsettingr.SafetyMscfgb = (bool)Security_Mscfg_CheckBox.IsChecked;
-            RockBottom_Security();
+            Security_CheckBox_Follow_Items();
         }
 
         /// <summary>
@@ -508,11 +508,7 @@ namespace evvilor
             }
         }
 
-        /// <summary>
-        /// Wired to the Pfold checkbox's Click in the XAML despite its name. It toggles and saves
-        /// only the Pfold state.
-        /// </summary>
-        private void Security_Mscfg_CheckBox_Click_1(object sender, RoutedEventArgs e)
+        private void Security_Pfold_CheckBox_Click(object sender, RoutedEventArgs e)
         {
             if (CommonData.IsLicensed == false)
             {
@@ -521,7 +517,7 @@ namespace evvilor
             }
 
             AppSettings.appSettings[CommonData.FocussedProfile][0].Generalsettingr.SafetyPfoldb = (bool)Security_Pfold_CheckBox.IsChecked;
-            RockBottom_Security();
+            Security_CheckBox_Follow_Items();
         }
 
         private void Security_Pfold_CheckBox_Initialized(object sender, EventArgs e)
@@ -570,7 +566,7 @@ namespace evvilor
             }
 
             AppSettings.appSettings[CommonData.FocussedProfile][0].Generalsettingr.SafetyCmdPob = (bool)Security_CmdPo_CheckBox.IsChecked;
-            RockBottom_Security();
+            Security_CheckBox_Follow_Items();
         }
 
         private void Security_Runwi_CheckBox_Click(object sender, RoutedEventArgs e)
@@ -607,7 +603,7 @@ namespace evvilor
             }
 
             AppSettings.appSettings[CommonData.FocussedProfile][0].Generalsettingr.SafetyRunwib = (bool)Security_Runwi_CheckBox.IsChecked;
-            RockBottom_Security();
+            Security_CheckBox_Follow_Items();
         }
 
         private void Security_Powes_CheckBox_Click(object sender, RoutedEventArgs e)
@@ -619,7 +615,7 @@ namespace evvilor
             }
 
             AppSettings.appSettings[CommonData.FocussedProfile][0].Generalsettingr.SafetyPowesb = (bool)Security_Powes_CheckBox.IsChecked;
-            RockBottom_Security();
+            Security_CheckBox_Follow_Items();
         }
 
         private void Security_Powes_CheckBox_Initialized(object sender, EventArgs e)
@@ -690,10 +686,10 @@ namespace evvilor
         /// </summary>
         private void PCLocktime_ListBoxItem_DropDownClosed(object sender, EventArgs e)
         {
-            double PCLock_Setttime = Convert.ToDouble(PCLocktime_ListBoxItem.SelectionBoxItem.ToString());
+            double PCLock_Settime = Convert.ToDouble(PCLocktime_ListBoxItem.SelectionBoxItem.ToString());
 
-            PCLock_Setttime *= 1000;
-            AppSettings.appSettings[CommonData.FocussedProfile][0].Generalsettingr.Pclocktimel = (ulong)Convert.ToInt32(PCLock_Setttime);
+            PCLock_Settime *= 1000;
+            AppSettings.appSettings[CommonData.FocussedProfile][0].Generalsettingr.Pclocktimel = (ulong)Convert.ToInt32(PCLock_Settime);
         }
 
         private void PCLocktime_ListBoxItem_Initialized(object sender, EventArgs e)
