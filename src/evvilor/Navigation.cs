@@ -6,7 +6,7 @@ namespace evvilor
     /// </summary>
     public static class Navigation
     {
-        public static ulong saveid = 0;
-        public static ulong tempname = 1;
+        public static ulong AppearanceProfile = 0;
+        public static ulong AppearanceSlot = 1;
     }
 }

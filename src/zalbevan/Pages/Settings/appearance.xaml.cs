@@ -38,12 +38,12 @@ namespace zalbevan.Pages.Settings
         {
             // A stored limit of zero means no value was set for this profile, so it is replaced
             // with 1000 before display.
-            if (AppSettings.appSettings[Navigation.saveid][Navigation.tempname].Generalsettingr.Dbsizel == 0)
+            if (AppSettings.appSettings[Navigation.AppearanceProfile][Navigation.AppearanceSlot].Generalsettingr.Dbsizel == 0)
             {
-                AppSettings.appSettings[Navigation.saveid][Navigation.tempname].Generalsettingr.Dbsizel = 1000;
+                AppSettings.appSettings[Navigation.AppearanceProfile][Navigation.AppearanceSlot].Generalsettingr.Dbsizel = 1000;
             }
 
-            dbsize.Text = AppSettings.appSettings[Navigation.saveid][Navigation.tempname].Generalsettingr.Dbsizel.ToString();
+            dbsize.Text = AppSettings.appSettings[Navigation.AppearanceProfile][Navigation.AppearanceSlot].Generalsettingr.Dbsizel.ToString();
 
         }
 
@@ -55,7 +55,7 @@ namespace zalbevan.Pages.Settings
             {
                 return;
             }
-            AppSettings.appSettings[Navigation.saveid][Navigation.tempname].Generalsettingr.Dbsizel = Convert.ToUInt32(dbsize.SelectedValue.ToString());
+            AppSettings.appSettings[Navigation.AppearanceProfile][Navigation.AppearanceSlot].Generalsettingr.Dbsizel = Convert.ToUInt32(dbsize.SelectedValue.ToString());
         }
     }
 }
