@@ -46,10 +46,8 @@ using evvilor;
 
         public static bool CheckStartupKey()
         {
-            string keyname;
-            keyname = Application.ProductName;
             var objRegistryKey = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", false);
-            if ((string)objRegistryKey.GetValue(keyname) is null)
+            if ((string)objRegistryKey.GetValue(Application.ProductName) is null)
             {
                 return false;
             }
@@ -71,25 +69,23 @@ using evvilor;
 
         public static string MaskPassword(string Text)
         {
-            string getMask = "";
             if (Text.Length <= 0)
             {
                 return "";
             }
 
-            int talilLength = Text.Length;
+            int textLength = Text.Length;
 
             int showLength = 3; // 3 Font
 
-            if (talilLength <= showLength)
+            if (textLength <= showLength)
             {
                 return "˜";
             }
 
-            if (talilLength == 4)
+            if (textLength == 4)
             {
-                string varString = Text.Substring(0, 3) + '˜';
-                return varString;
+                return Text.Substring(0, 3) + '˜';
             }
             else
             {

@@ -21,11 +21,11 @@ namespace evvilor
             // This MessageBox is a project dialog class: it is created with new and read back
             // through yesb after ShowDialog. The leading "" keeps the ChrW chain a string instead
             // of an integer sum.
-            MessageBox MessageBox = new MessageBox() { yesdspb = true, kind_msgs = "" + Microsoft.VisualBasic.Strings.ChrW(31258) + Microsoft.VisualBasic.Strings.ChrW(29031) + Microsoft.VisualBasic.Strings.ChrW(20684) + Microsoft.VisualBasic.Strings.ChrW(25126) + Microsoft.VisualBasic.Strings.ChrW(31462), main_msgs = Properties.Resources.delmsg };
-            MessageBox.ShowDialog();
+            MessageBox messageBox = new MessageBox() { yesdspb = true, kind_msgs = "" + Microsoft.VisualBasic.Strings.ChrW(31258) + Microsoft.VisualBasic.Strings.ChrW(29031) + Microsoft.VisualBasic.Strings.ChrW(20684) + Microsoft.VisualBasic.Strings.ChrW(25126) + Microsoft.VisualBasic.Strings.ChrW(31462), main_msgs = Properties.Resources.delmsg };
+            messageBox.ShowDialog();
             // ShowDialog blocks until the dialog closes. Nothing is deleted unless yesb is true by
             // then.
-            if (MessageBox.yesb)
+            if (messageBox.yesb)
             {
                 // Each cleanup stage has its own try, so one failure does not stop later stages or
                 // the exit. Within this block, a throw skips every step after it, including

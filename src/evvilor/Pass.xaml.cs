@@ -32,14 +32,12 @@ namespace evvilor
             {
                 if (this.PassHint_TextBox.Text == "")
                 {
-                    string kind_msgs = "";
                     // An empty password gets no generated hint and no message, so skipping stores
                     // an empty hint.
                     if (this.Pass_TextBox.Password.Length != 0)
                     {
                         this.PassHint_TextBox.Text = Common.MaskPassword(this.Pass_TextBox.Password);
-                        kind_msgs = evvilor.Properties.Resources.newpasschgmsgadd + StringDecoder.Decode(37471) + this.PassHint_TextBox.Text;
-                        new MessageBox { kind_msgs = StringDecoder.Decode(37465), main_msgs = kind_msgs }.ShowDialog();
+                        new MessageBox { kind_msgs = StringDecoder.Decode(37465), main_msgs = evvilor.Properties.Resources.newpasschgmsgadd + StringDecoder.Decode(37471) + this.PassHint_TextBox.Text }.ShowDialog();
                     }
                 }
                 // Set before Close so the Closing handler does not shut the application down.

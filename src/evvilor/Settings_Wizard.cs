@@ -15,11 +15,11 @@ namespace evvilor
         /// </summary>
         public static void Clear()
         {
-            Limitsettingr.Validb = ExtensionMethods.xz(1) != (0);
+            Limitsettingr.Validb = ExtensionMethods.xz(1) != 0;
             Limitsettingr.Statusl = (ulong)ExtensionMethods.xz(1);
             Limitsettingr.Alartl = (ulong)ExtensionMethods.xz(3);
             Limitsettingr.Tzbml = (ulong)ExtensionMethods.xz(1);
-            Limitsettingr.Tz1mb = ExtensionMethods.xz(1) != (0);
+            Limitsettingr.Tz1mb = ExtensionMethods.xz(1) != 0;
             Limitsettingr.Partialsrchb = ExtensionMethods.xz(1) != 0;
             Limitsettingr.Amtimerl = (ulong)ExtensionMethods.xz(82);
             Limitsettingr.Kindl = (ulong)ExtensionMethods.xz(1);

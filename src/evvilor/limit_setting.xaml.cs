@@ -75,7 +75,7 @@ namespace evvilor
         {
             // Adding is refused when the licence flag is false and the saved mode is 1. Mode 1 is
             // the per-weekday choice that combobox_cerc stores from Cmbweekl.
-            if (CommonData.IsLicensed == false && AppSettings.appSettings[(ulong)Constants.ze(26)][0].Weekl == 1)
+            if (CommonData.IsLicensed == false && AppSettings.appSettings[Constants.ze(26)][0].Weekl == 1)
             {
                 MessageBox messageBox = new MessageBox
                 {
@@ -159,7 +159,7 @@ namespace evvilor
         {
             // The two brushes swap roles with the theme, so the selected weekday label keeps its
             // contrast in either theme.
-            if (AppSettings.appSettings[(ulong)Constants.ze(26)][0].Generalsettingr.Theme == ResourceStrings.GetString(26013))
+            if (AppSettings.appSettings[Constants.ze(26)][0].Generalsettingr.Theme == ResourceStrings.GetString(26013))
             {
                 _brushfore = new SolidColorBrush(System.Windows.Media.Color.FromRgb((byte)Constants.ze(97), (byte)Constants.ze(97), (byte)Constants.ze(97)));
                 _brushback = new SolidColorBrush(System.Windows.Media.Color.FromRgb((byte)Constants.ze(98), (byte)Constants.ze(98), (byte)Constants.ze(98)));
@@ -280,7 +280,7 @@ namespace evvilor
 
             // The mode is stored last and for every index, including indexes that draw nothing.
             // Add and paste read it back to decide whether to refuse.
-            AppSettings.appSettings[(ulong)Constants.ze(26)][0].Weekl = (ulong)Cmbweekl.SelectedIndex;
+            AppSettings.appSettings[Constants.ze(26)][0].Weekl = (ulong)Cmbweekl.SelectedIndex;
         }
 
         //-------------------------------------------------
@@ -507,8 +507,7 @@ namespace evvilor
             messageBox.ShowDialog();
             // Only a Yes answer continues. Closing the box any other way leaves the entry
             // untouched.
-            Boolean flgoke = messageBox.yesb;
-            if (flgoke == false)
+            if (messageBox.yesb == false)
             {
                 return;
             }
@@ -588,7 +587,7 @@ namespace evvilor
         /// <param name="e"></param>
         void Listlimitview_menu_paste_Click(object sender, RoutedEventArgs e)
         {
-            if (CommonData.IsLicensed == false && AppSettings.appSettings[(ulong)Constants.ze(26)][0].Weekl == 1)
+            if (CommonData.IsLicensed == false && AppSettings.appSettings[Constants.ze(26)][0].Weekl == 1)
             {
                 MessageBox messageBox = new MessageBox
                 {
@@ -706,8 +705,7 @@ namespace evvilor
         {
             // Pasting a whole day requires the licence flag in every mode. Single-entry paste
             // checks the mode as well.
-            Boolean youbifreelicensngstatus = CommonData.IsLicensed;
-            if (youbifreelicensngstatus == false)
+            if (CommonData.IsLicensed == false)
             {
                 MessageBox messageBox = new MessageBox
                 {
@@ -778,7 +776,7 @@ namespace evvilor
         {
             // Setting SelectedIndex here does not run combobox_cerc, so it is called directly to
             // draw the saved mode.
-            Cmbweekl.SelectedIndex = (int)AppSettings.appSettings[(ulong)Constants.ze(26)][0].Weekl;
+            Cmbweekl.SelectedIndex = (int)AppSettings.appSettings[Constants.ze(26)][0].Weekl;
             combobox_cerc();
         }
         //---------------------------

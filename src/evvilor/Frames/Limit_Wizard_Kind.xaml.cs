@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Linq;
-using System.Collections.Generic;
 using Microsoft.Win32;
 using FirstFloor.ModernUI.Windows.Controls;
 using FirstFloor.ModernUI.Windows.Navigation;
@@ -22,34 +21,34 @@ namespace evvilor
         {
             // Takes the first open Limit_Wizard window. This page sets that window's caption,
             // progress bar and navigation buttons, not its own.
-            var Limit_Wizard = new List<Limit_Wizard>(Application.Current.Windows.OfType<Limit_Wizard>()).FirstOrDefault();
-            Limit_Wizard.Caption_Label.Content = evvilor.Properties.Resources.Caption_Label2;
-            Limit_Wizard.Next_Bottom.Content = evvilor.Properties.Resources.Next_Bottom;
+            var limit_Wizard = Application.Current.Windows.OfType<Limit_Wizard>().FirstOrDefault();
+            limit_Wizard.Caption_Label.Content = evvilor.Properties.Resources.Caption_Label2;
+            limit_Wizard.Next_Bottom.Content = evvilor.Properties.Resources.Next_Bottom;
             // When Objctl is 3 (browser), the bar shows 0 on this step. Every other object shows
             // 85.
             if (Settings_Wizard.Limitsettingr.Objctl == 3)
             {
-                Limit_Wizard.ProgressBar.Value = 0;
+                limit_Wizard.ProgressBar.Value = 0;
             }
             else
             {
-                Limit_Wizard.ProgressBar.Value = 85;
+                limit_Wizard.ProgressBar.Value = 85;
             }
 
             // Kindl 0 means no kind is chosen yet, so Next stays off until one of the two buttons
             // is clicked.
-            if ((uint)Settings_Wizard.Limitsettingr.Kindl == 0)
+            if (Settings_Wizard.Limitsettingr.Kindl == 0)
             {
-                Limit_Wizard.Back_bottom.IsEnabled = true;
-                Limit_Wizard.Next_Bottom.IsEnabled = false;
+                limit_Wizard.Back_bottom.IsEnabled = true;
+                limit_Wizard.Next_Bottom.IsEnabled = false;
                 TimeZone_Button.DataContext = new { Text = evvilor.Properties.Resources.TimeZone_Button };
                 Timer_Button.DataContext = new { Text = evvilor.Properties.Resources.Timer_Button };
                 return;
             }
-            Limit_Wizard.Next_Bottom.IsEnabled = true;
-            Limit_Wizard.Back_bottom.IsEnabled = true;
+            limit_Wizard.Next_Bottom.IsEnabled = true;
+            limit_Wizard.Back_bottom.IsEnabled = true;
             // Any nonzero value other than 1 marks the timer button, including 3.
-            if ((uint)Settings_Wizard.Limitsettingr.Kindl != 1)
+            if (Settings_Wizard.Limitsettingr.Kindl != 1)
             {
                 TimeZone_Button.DataContext = new { Text = evvilor.Properties.Resources.TimeZone_Button };
                 Timer_Button.DataContext = new { Text = evvilor.Properties.Resources.Timer_ButtonC };
@@ -63,14 +62,14 @@ namespace evvilor
 
         private void TimeZone_Button_Click(object sender, RoutedEventArgs e)
         {
-            var Limit_Wizard = new List<Limit_Wizard>(Application.Current.Windows.OfType<Limit_Wizard>()).FirstOrDefault();
-            Limit_Wizard.Frame1.Source = NavigationHelper.ToUri("/Frames/Limit_Wizard_TimeZone.xaml");
+            var limit_Wizard = Application.Current.Windows.OfType<Limit_Wizard>().FirstOrDefault();
+            limit_Wizard.Frame1.Source = NavigationHelper.ToUri("/Frames/Limit_Wizard_TimeZone.xaml");
             Settings_Wizard.Limitsettingr.Kindl = 0x1;
         }
         private void Timer_Button_Click(object sender, RoutedEventArgs e)
         {
-            var Limit_Wizard = new List<Limit_Wizard>(Application.Current.Windows.OfType<Limit_Wizard>()).FirstOrDefault();
-            Limit_Wizard.Frame1.Source = NavigationHelper.ToUri("/Frames/Limit_Wizard_Timer.xaml");
+            var limit_Wizard = Application.Current.Windows.OfType<Limit_Wizard>().FirstOrDefault();
+            limit_Wizard.Frame1.Source = NavigationHelper.ToUri("/Frames/Limit_Wizard_Timer.xaml");
             // This ORs rather than assigns, so 0 becomes 2 and 1 becomes 3. The load check reads
             // both as timer. The time zone click assigns 1 outright, which clears this bit.
             Settings_Wizard.Limitsettingr.Kindl |= 2;

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Linq;
-using System.Collections.Generic;
 using Microsoft.Win32;
 using FirstFloor.ModernUI.Windows.Controls;
 using FirstFloor.ModernUI.Windows.Navigation;
@@ -22,28 +21,28 @@ namespace evvilor
         {
             // Same lookup as on the Kind page: the first open Limit_Wizard window owns the
             // caption, progress bar and navigation buttons.
-            var Limit_Wizard = new List<Limit_Wizard>(Application.Current.Windows.OfType<Limit_Wizard>()).FirstOrDefault();
+            var limit_Wizard = Application.Current.Windows.OfType<Limit_Wizard>().FirstOrDefault();
             // This is the first step, so the bar always starts at 0 and Back is disabled in both
             // branches below.
-            Limit_Wizard.ProgressBar.Value = 0;
-            Limit_Wizard.Caption_Label.Content = evvilor.Properties.Resources.Caption_Label1;
-            Limit_Wizard.Next_Bottom.Content = evvilor.Properties.Resources.Next_Bottom;
+            limit_Wizard.ProgressBar.Value = 0;
+            limit_Wizard.Caption_Label.Content = evvilor.Properties.Resources.Caption_Label1;
+            limit_Wizard.Next_Bottom.Content = evvilor.Properties.Resources.Next_Bottom;
             // Objctl 0 means nothing is chosen yet, so Next stays off until a button is clicked.
-            if ((uint)Settings_Wizard.Limitsettingr.Objctl == 0)
+            if (Settings_Wizard.Limitsettingr.Objctl == 0)
             {
-                Limit_Wizard.Back_bottom.IsEnabled = false;
-                Limit_Wizard.Next_Bottom.IsEnabled = false;
+                limit_Wizard.Back_bottom.IsEnabled = false;
+                limit_Wizard.Next_Bottom.IsEnabled = false;
                 Computer_Button.DataContext = new { Text = evvilor.Properties.Resources.Computer_Button };
                 Application_Button.DataContext = new { Text = evvilor.Properties.Resources.Application_Button };
                 Browser_Button.DataContext = new { Text = evvilor.Properties.Resources.Browser_Button };
                 Internet_Button.DataContext = new { Text = evvilor.Properties.Resources.Internet_Button };
                 return;
             }
-            Limit_Wizard.Next_Bottom.IsEnabled = true;
-            Limit_Wizard.Back_bottom.IsEnabled = false;
+            limit_Wizard.Next_Bottom.IsEnabled = true;
+            limit_Wizard.Back_bottom.IsEnabled = false;
             // Objctl runs from 1 to 4 (computer, application, browser, internet) and is shifted to
             // 0..3 here. The chosen button gets its "C" resource text and the rest get plain text.
-            switch ((uint)Settings_Wizard.Limitsettingr.Objctl - 1)
+            switch (Settings_Wizard.Limitsettingr.Objctl - 1)
             {
                 case 0:
                     Computer_Button.DataContext = new { Text = evvilor.Properties.Resources.Computer_ButtonC };
@@ -105,8 +104,8 @@ namespace evvilor
         /// </summary>
         private void Limit_Wizard_Stage()
         {
-            var Limit_Wizard = new List<Limit_Wizard>(Application.Current.Windows.OfType<Limit_Wizard>()).FirstOrDefault();
-            Limit_Wizard.Frame1.Source = NavigationHelper.ToUri("/Frames/Limit_Wizard_Kind.xaml");
+            var limit_Wizard = Application.Current.Windows.OfType<Limit_Wizard>().FirstOrDefault();
+            limit_Wizard.Frame1.Source = NavigationHelper.ToUri("/Frames/Limit_Wizard_Kind.xaml");
         }
 
         private void Internet_Button_Click(object sender, RoutedEventArgs e)
