@@ -74,7 +74,7 @@ namespace evvilor
         void Button_Add_Clicked(object sender, RoutedEventArgs e)
         {
             // Adding is refused when the licence flag is false and the saved mode is 1. Mode 1 is
-            // the per-weekday choice that combobox_cerc stores from Cmbweekl.
+            // the per-weekday choice that Cmbweekl_Display stores from Cmbweekl.
             if (CommonData.IsLicensed == false && AppSettings.appSettings[Constants.ze(26)][0].Weekl == 1)
             {
                 MessageBox messageBox = new MessageBox
@@ -230,7 +230,7 @@ namespace evvilor
         /// <summary>
         /// 曜日指定コンボボックスの状態に合わせた表示
         /// </summary>
-        void combobox_cerc()
+        void Cmbweekl_Display()
         {
             // Guards against calls made before the named elements are connected.
             if (Sun_Label == null)
@@ -769,15 +769,15 @@ namespace evvilor
         {
             // The mode is applied when the drop-down closes, even if the choice did not change,
             // because the SelectionChanged handler does nothing.
-            combobox_cerc();
+            Cmbweekl_Display();
         }
         //---------------------------
         private void Listcmbweekl_Loaded(object sender, RoutedEventArgs e)
         {
-            // Setting SelectedIndex here does not run combobox_cerc, so it is called directly to
-            // draw the saved mode.
+            // Setting SelectedIndex here does not run Cmbweekl_Display, so it is called directly
+            // to draw the saved mode.
             Cmbweekl.SelectedIndex = (int)AppSettings.appSettings[Constants.ze(26)][0].Weekl;
-            combobox_cerc();
+            Cmbweekl_Display();
         }
         //---------------------------
         private void UserControl_Initialized(object sender, EventArgs e)
