@@ -8,7 +8,7 @@ using Xunit;
 /// </summary>
 public class SlotTests
 {
-    private readonly Settings[] slots = new Settings[Constants.ze(5)];
+    private readonly Settings[] slots = new Settings[Constants.Maxlimit];
 
     public SlotTests()
     {

@@ -14,8 +14,8 @@ namespace evvilor
         {
             for (int profile = 0; profile < AppSettings.appSettings.Length; profile++)
             {
-                AppSettings.appSettings[profile] = new Settings[Constants.ze(5)];
-                for (int slot = 0; slot < Constants.ze(5); slot++)
+                AppSettings.appSettings[profile] = new Settings[Constants.Maxlimit];
+                for (int slot = 0; slot < Constants.Maxlimit; slot++)
                 {
                     AppSettings.appSettings[profile][slot] = new Settings();
                 }

@@ -13,7 +13,7 @@ namespace evvilor
         /// </summary>
         public static ulong GetFreeIndex()
         {
-            for (ulong index = 0; index < (ulong)Constants.ze(5); index++)
+            for (ulong index = 0; index < Constants.Maxlimit; index++)
             {
                 if (AppSettings.appSettings[AppEnvironment.Token][index].Limitsettingr.Objctl == 0)
                 {
